@@ -50,7 +50,7 @@ public class EnemyBehavior : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		// Attacking enemies skip the agent setup, so agent stays null and Update fails on it.
+		// Attacking enemies skip the agent setup and hand over to the attack script at once.
 		if (enemy_Type == EnemyType.AttackingEnemy) {
 			EnableScriptsToAttack ();
 		} else {
@@ -131,6 +131,7 @@ public class EnemyBehavior : MonoBehaviour {
 	}
 
 	void EnableScriptsToAttack () {
-
+		(GetComponent (scriptToEnable) as MonoBehaviour).enabled = true;
+		(GetComponent (thisScript) as MonoBehaviour).enabled = false;
 	}
 }

@@ -105,5 +105,7 @@ public class Lvl8_EnemyAI : MonoBehaviour {
 	}
 
 	void EnableScriptsToAttack(){
+		(GetComponent (scriptToEnable) as MonoBehaviour).enabled = true;
+		(GetComponent (thisScript) as MonoBehaviour).enabled = false;
 	}
 }

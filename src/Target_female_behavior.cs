@@ -74,8 +74,8 @@ public class Target_female_behavior : MonoBehaviour {
 
 
 			agent.speed = speed;
-			// Length-1 as the exclusive max never picks the last point, and one point throws.
-			agent.destination = patrolingPoinsts [Random.Range (0, patrolingPoinsts.Length-1)].transform.position;
+			// The int Range leaves the max out, so every patrol point can be chosen.
+			agent.destination = patrolingPoinsts [Random.Range (0, patrolingPoinsts.Length)].transform.position;
 
 			if (enemy_Type == EnemyType.WalkingEnemy) {
 				
