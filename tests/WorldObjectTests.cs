@@ -151,7 +151,7 @@ public class WorldObjectTests : World
 			heights[i] = shaken.transform.position.y;
 		}
 		Assert.Equal (new[] { 2f, 0f, 1.8f, 0f, 1.62f, 0f }, System.Array.ConvertAll (heights, h => (float)System.Math.Round (h, 2)));
-		Assert.Equal (1f, GameObject.Find ("Looker").transform.forward.x, 3);
+		Assert.Equal (1f, (GameObject.Find ("Looker").transform.rotation * Vector3.forward).x, 3);
 		Assert.Equal (-10f, moon.transform.position.x, 3);
 		Host.Run (0.9f);
 		Assert.Equal (-1f, arrow.transform.position.y, 1);

@@ -189,8 +189,6 @@ namespace UnityEngine
 			set => localRotation = parentTransform == null ? value : Quaternion.Inverse (parentTransform.rotation) * value;
 		}
 
-		public Vector3 forward => rotation * Vector3.forward;
-
 		public void Translate (Vector3 translation, Space relativeTo = Space.Self) =>
 			position += relativeTo == Space.Self ? rotation * translation : translation;
 		public void Rotate (Vector3 eulers) => localRotation = localRotation * Quaternion.Euler (eulers);
