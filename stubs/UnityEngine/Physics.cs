@@ -28,8 +28,8 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		static SphereCollider[] Colliders () => Host.objects.Where (g => g.activeInHierarchy)
-			.SelectMany (g => g.components.OfType<SphereCollider> ()).Where (c => c.enabled).ToArray ();
+		/// <summary>Only enabled colliders on active objects count.</summary>
+		internal static SphereCollider[] Colliders () => Host.Live<SphereCollider> ().Where (c => c.enabled).ToArray ();
 
 		/// <summary>The nearest collider that the ray meets.</summary>
 		public static bool Raycast (Ray ray, out RaycastHit hit)
