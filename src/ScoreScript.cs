@@ -352,6 +352,7 @@ public class ScoreScript : MonoBehaviour {
         if (totalNumberOfKilled >= needToKill && policeCar.activeInHierarchy)
         {
             print("You winn");
+            isGameComplete = true;
             Invoke("YouWin", 4f);
             CancelInvoke("GameStatusCheckerLvl2");
         }
@@ -371,6 +372,7 @@ public class ScoreScript : MonoBehaviour {
         else if (isMissionComplete)
         {
             print("You winn");
+            isGameComplete = true;
             Invoke("YouWin", 4f);
             CancelInvoke("GameStatusCheckerLvl2");
         }

@@ -38,8 +38,8 @@ public class Gun : MonoBehaviour
 /// <summary>The player's view.</summary>
 public class FPSController : MonoBehaviour
 {
-	/// <summary>Turns the view by delta: x yaw, y pitch, in degrees.</summary>
-	public void Aim (Vector2 delta) => transform.Rotate (-delta.y, delta.x, 0f);
+	/// <summary>Sets the aim: the view's yaw (x) and pitch (y) in degrees; (0, 0) looks straight ahead.</summary>
+	public void Aim (Vector2 aim) => transform.rotation = Quaternion.Euler (-aim.y, aim.x, 0f);
 }
 
 /// <summary>The player's input.</summary>

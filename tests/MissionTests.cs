@@ -26,11 +26,13 @@ public class MissionTests : World
 	public void RunningOutOfTimeFailsTheMissionAndShowsTheFailedPanel ()
 	{
 		Level level = Started (3f);
+		level.player.transform.Rotate (0f, 40f, 0f);
 		Host.Run (2.9f);
 		Assert.False (level.score.isMissionFailed);
 		Host.Run (0.2f);
 		Assert.True (level.score.isMissionFailed);
 		Host.Run (3.7f);
+		Assert.Equal (0f, (level.player.transform.rotation * Vector3.forward).x, 3);
 		Assert.False (level.hud.activeSelf);
 		Assert.False (level.player.GetComponent<FPSInputController> ().enabled);
 		Assert.False (level.gun.GetComponent<Gun> ().enabled);
@@ -45,8 +47,10 @@ public class MissionTests : World
 	public void KillingTheTargetWinsWithStarsForTheTimeAndSavesProgress ()
 	{
 		Level level = Started ();
+		level.player.transform.Rotate (0f, 40f, 0f);
 		level.ShootAt (Target (level));
 		Host.Run (9f);
+		Assert.Equal (0f, (level.player.transform.rotation * Vector3.forward).x, 3);
 		Assert.False (level.hud.activeSelf);
 		Assert.False (level.gun.GetComponent<Gun> ().enabled);
 		Assert.Equal (1, PlayerPrefs.GetInt ("NoOfLevelsClearedForModeOne"));
@@ -91,6 +95,7 @@ public class MissionTests : World
 		Host.Run (12f);
 		Assert.Equal (policeShown, level.completePanel.activeSelf);
 		Assert.Equal (!policeShown, level.failedPanel.activeSelf);
+		Assert.Equal (policeShown ? 5 : 0, PlayerPrefs.GetInt ("TotalStars"));
 	}
 
 	[Fact]
