@@ -33,9 +33,9 @@ public class AiroPlaneAI : MonoBehaviour {
 
 			}
 		} else if (isReachedAtFirstPos) {
-			// Speed drops by 10 per second and can go negative, which makes MoveTowards back away
-			// from destination2.
-			movingSpeed = movingSpeed - 10 * Time.deltaTime;
+			// Speed drops by 10 per second down to zero, so the plane never backs away from
+			// destination2.
+			movingSpeed = Mathf.Max (movingSpeed - 10 * Time.deltaTime, 0f);
 			transform.position = Vector3.MoveTowards (transform.position, destination2.position, movingSpeed * Time.deltaTime);
 
 			float distance2 = Vector3.Distance (transform.position, destination2.position);

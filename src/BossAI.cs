@@ -35,7 +35,7 @@ public class BossAI : MonoBehaviour {
 	void Update () 
 	{
 		// Within 3 units the boss stops and starts the meeting animation.
-		if (agent.remainingDistance  < 3) {
+		if (!agent.pathPending && agent.remainingDistance  < 3) {
 			anim1.SetBool( "isStartMeeting",true);
 			agent.speed = 0;
 		}

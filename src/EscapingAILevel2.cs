@@ -59,7 +59,7 @@ public class EscapingAILevel2 : MonoBehaviour {
 
 		// Within 3 units of the destination the mission fails, and this flag is set again every
 		// frame while close.
-		if (agent.remainingDistance < 3f) {
+		if (!agent.pathPending && agent.remainingDistance < 3f) {
 
 			if (anim_Type == AnimType.Anim_Animator) {
 			}

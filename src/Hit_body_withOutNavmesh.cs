@@ -18,6 +18,7 @@ public class Hit_body_withOutNavmesh : AS_BulletHiter {
 
 
 	Text distance;
+	string my_tag;
 	// Use this for initialization
 	void Start () {
 		lvlHandler = GameObject.Find ("LevelHandler");
@@ -30,17 +31,18 @@ public class Hit_body_withOutNavmesh : AS_BulletHiter {
 		normalShader = lvlHandler.GetComponent <LevelHandler>().NormalShader;
 
 		anim = rootObj.GetComponent <Animator> ();
+		my_tag = rootObj.transform.tag;
 	}
 
 	public override void OnHit(RaycastHit hit, AS_Bullet bullet) {
 		soundObj.PlayEnemyDeathSound ();
 
-		// Checked before retagging, so a second hit in the same frame counts as a wrong kill.
+		// A body already retagged by a kill counts neither a kill nor a wrong kill when hit again.
 		if (rootObj.transform.tag == scoreObj.TargetTag) {
 			scoreObj.totalNumberOfKilled ++;
 			print ("Sahi banda mara gaya");
 
-		} else {
+		} else if (rootObj.transform.tag == my_tag) {
 			scoreObj.isMissionFailed = true;
 		}
 

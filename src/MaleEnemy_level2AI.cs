@@ -85,7 +85,7 @@ public class MaleEnemy_level2AI : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		if (agent.remainingDistance < 3) {
+		if (!agent.pathPending && agent.remainingDistance < 3) {
 			if (anim_Type == AnimType.Anim_Animator) {
                 anim1.SetBool("isStartMeeting", true);
                 agent.speed = 0;

@@ -20,7 +20,7 @@ public class MoveToDestination : MonoBehaviour
 	void Update ()
 	{
 		// isReached makes the stop, tire removal and enemy spawn happen only once.
-		if (agent.remainingDistance < 2.0f && !isReached) {
+		if (!agent.pathPending && agent.remainingDistance < 2.0f && !isReached) {
 			agent.speed = 0;
 			agent.Stop(true);
 			TireRotate[] tireRots = GetComponentsInChildren<TireRotate>();

@@ -39,6 +39,7 @@ public class ScoreScript : MonoBehaviour {
     public string TargetTag;
     float gameTimer;
     bool isGameComplete;
+    bool isAdFailedToLoad;
     public enum Current_Scene{
         levelOne=0,levelTwo,levelThree,levelFour,levelFive,levelSix,levelSeven,levelEight
     }
@@ -147,9 +148,9 @@ public class ScoreScript : MonoBehaviour {
         int totalEnemiesLeft=allEnemis.Length;
         
         print("Need to Kill" + needToKill);
-        // The win and fail branches are not exclusive, so a kill total reached on the same tick as
-        // a failure runs both.
-        if (totalNumberOfKilled >= needToKill)
+        // A failure on the same tick as the kill total takes precedence, as it does over
+        // isMissionComplete.
+        if (totalNumberOfKilled >= needToKill && !isMissionFailed)
         {
             print("You winn");
             isGameComplete = true;
@@ -171,9 +172,9 @@ public class ScoreScript : MonoBehaviour {
             Invoke("YouWin", 4f);
             CancelInvoke("GameStatusChecker");
         }
-        // Re-requests the interstitial on every tick while it is not loaded, replacing the
-        // previous InterstitialAd object each time.
-        if (!interstitial.IsLoaded())
+        // Re-requests the interstitial only after its load failed, so a pending load is not
+        // replaced.
+        if (!interstitial.IsLoaded() && isAdFailedToLoad)
         {
           
             RequestInterstitial();
@@ -243,11 +244,10 @@ public class ScoreScript : MonoBehaviour {
     /// </summary>
     void MissionCompletedMethod()
     {
-        // Finishing after more than 60 seconds gives the maximum 4 stars, more than a fast finish
-        // ever gets (at most 6 at t = 0).
+        // Finishing after more than 60 seconds gives no stars, as at 60 seconds.
         if (gameTimer > 60f)
         {
-            StartCoroutine(GiveStars(4));
+            StartCoroutine(GiveStars(0));
         }
         else
         {
@@ -349,7 +349,7 @@ public class ScoreScript : MonoBehaviour {
         int totalEnemiesLeft = allEnemis.Length;
 
 
-        if (totalNumberOfKilled >= needToKill && policeCar.activeInHierarchy)
+        if (totalNumberOfKilled >= needToKill && policeCar.activeInHierarchy && !isMissionFailed)
         {
             print("You winn");
             isGameComplete = true;
@@ -403,6 +403,8 @@ public class ScoreScript : MonoBehaviour {
       
         // Initialize an InterstitialAd.
         this.interstitial = new InterstitialAd(adUnitId);
+        isAdFailedToLoad = false;
+        this.interstitial.OnAdFailedToLoad += (sender, args) => isAdFailedToLoad = true;
 
 
         AdRequest request = new AdRequest.Builder().Build();

@@ -98,7 +98,7 @@ public class Target_female_behavior : MonoBehaviour {
 
 	void Update () {
 		// Any arrival fails the mission, including the first destination.
-		if (agent.remainingDistance < 2) {
+		if (!agent.pathPending && agent.remainingDistance < 2) {
 			scoreObj.isMissionFailed = true;
 		}
 
@@ -152,6 +152,8 @@ public class Target_female_behavior : MonoBehaviour {
 	}
 
 	void EnableScriptsToAttack () {
-
+		// No attack script is named here, so an attacking target turns itself off before its
+		// Update reads the agent it never set up.
+		enabled = false;
 	}
 }

@@ -7,8 +7,8 @@ public class TouchToMouse : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		foreach(Touch hit in Input.touches){
+			Ray ray = Camera.main.ScreenPointToRay(hit.position);
 			RaycastHit Hit;
 			if (Physics.Raycast (ray, out Hit)) {
 				if (hit.phase == TouchPhase.Began) {

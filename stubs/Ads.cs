@@ -19,6 +19,8 @@ namespace GoogleMobileAds.Api
 		bool loaded;
 
 		public InterstitialAd (string adUnitId) { this.adUnitId = adUnitId; }
+		// The SDK's failed-load event; a stand-in load never fails, so no handler is kept.
+		public event EventHandler<EventArgs> OnAdFailedToLoad { add { } remove { } }
 		public void LoadAd (AdRequest request) => loaded = true;
 		public bool IsLoaded () => loaded;
 

@@ -65,13 +65,17 @@ public class EnemyTests : World
 		enemy8.enemy_Type = Lvl8_EnemyAI.EnemyType.AttackingEnemy;
 		enemy8.scriptToEnable = "LevelNine";
 		enemy8.thisScript = "Lvl8_EnemyAI";
+		(GameObject rootF, GameObject _, Target_female_behavior female) = Enemy<Target_female_behavior> ("Target", At (-5f, 10f));
+		female.enemy_Type = Target_female_behavior.EnemyType.AttackingEnemy;
 		root.SetActive (true);
 		root8.SetActive (true);
+		rootF.SetActive (true);
 		Host.Step ();
 		Host.Step ();
 		Assert.False (enemy.enabled);
 		Assert.True (model.GetComponent<LevelNine> ().enabled);
 		Assert.False (enemy8.enabled);
+		Assert.False (female.enabled);
 		Assert.True (model8.GetComponent<LevelNine> ().enabled);
 	}
 
@@ -261,6 +265,9 @@ public class EnemyTests : World
 		Assert.True (target.GetComponent<Animator> ().GetBool ("death1"));
 		Assert.Equal ("33m", level.distanceText.text);
 		Assert.Contains ("Sound: enemy death", Output);
+		level.ShootAt (target);
+		Assert.Equal (1, level.score.totalNumberOfKilled);
+		Assert.False (level.score.isMissionFailed);
 		Host.Run (4.9f);
 		Assert.True (target);
 		Host.Run (0.2f);

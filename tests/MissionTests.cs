@@ -65,19 +65,21 @@ public class MissionTests : World
 		Assert.Contains ("Ad shown: AdMob", Output);
 	}
 
-	[Fact]
-	public void ALaterWinGivesFewerStarsAddsThemAndNeverLowersTheUnlock ()
+	[Theory]
+	[InlineData (60f, 23.98f, 13)]
+	[InlineData (90f, 61f, 10)]
+	public void ALaterWinGivesFewerStarsAddsThemAndNeverLowersTheUnlock (float roundTime, float shotAt, int totalStars)
 	{
 		PlayerPrefs.SetInt ("TotalStars", 10);
 		PlayerPrefs.SetInt ("NoOfLevelsClearedForModeOne", 5);
 		PlayerPrefs.SetInt ("SelectedLevel", 3);
-		Level level = Started ();
+		Level level = Started (roundTime);
 		GameObject target = Target (level);
-		Host.Run (23.98f);
+		Host.Run (shotAt);
 		level.ShootAt (target);
 		Host.Run (10f);
 		Assert.True (level.completePanel.activeSelf);
-		Assert.Equal (13, PlayerPrefs.GetInt ("TotalStars"));
+		Assert.Equal (totalStars, PlayerPrefs.GetInt ("TotalStars"));
 		Assert.Equal (5, PlayerPrefs.GetInt ("NoOfLevelsClearedForModeOne"));
 	}
 

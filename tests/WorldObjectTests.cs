@@ -47,8 +47,8 @@ public class WorldObjectTests : World
 		AiroPlaneAI ai = Add<AiroPlaneAI> (plane);
 		ai.movingSpeed = 20f;
 		ai.destination1 = Make ("D1", At (0f, 20f)).transform;
-		ai.destination2 = Make ("D2", At (0f, 23f)).transform;
-		ai.timeToWait = 0.5f;
+		ai.destination2 = Make ("D2", At (0f, 24.5f)).transform;
+		ai.timeToWait = 1.5f;
 		ai.scriptToEnable = "LevelNine";
 		ai.thisScript = "AiroPlaneAI";
 		LevelNine next = Add<LevelNine> (plane);
@@ -56,10 +56,10 @@ public class WorldObjectTests : World
 		plane.SetActive (true);
 		Host.Run (1.2f);
 		Assert.True (ai.enabled);
-		Host.Run (1f);
+		Host.Run (2.5f);
 		Assert.False (ai.enabled);
 		Assert.True (next.enabled);
-		Assert.InRange (plane.transform.position.z, 22f, 24f);
+		Assert.InRange (plane.transform.position.z, 23.5f, 25.5f);
 	}
 
 	[Fact]
@@ -169,10 +169,10 @@ public class WorldObjectTests : World
 		Receiver receiver = ball.AddComponent<Receiver> ();
 		Make ("Touch").AddComponent<TouchToMouse> ();
 		Input.mousePosition = new Vector3 (640f, 360f, 0f);
-		Input.touches = new[] { new Touch { phase = TouchPhase.Moved } };
+		Input.touches = new[] { new Touch { phase = TouchPhase.Moved, position = new Vector2 (640f, 360f) } };
 		Host.Step ();
 		Assert.Equal (0, receiver.clicks);
-		Input.touches = new[] { new Touch { phase = TouchPhase.Began } };
+		Input.touches = new[] { new Touch { phase = TouchPhase.Began, position = new Vector2 (640f, 360f) } };
 		Host.Step ();
 		Assert.Equal (1, receiver.clicks);
 		GameObject marker = Make ("Marker");

@@ -36,6 +36,7 @@ namespace UnityEngine
 	public struct Touch
 	{
 		public TouchPhase phase;
+		public Vector2 position;
 	}
 
 	/// <summary>The device: the host sets the mouse position, and a button press or touches for one frame.</summary>

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: vectors, rotations, colours, rays and random numbers.
+// Stand-in for the Unity engine: vectors, rotations, colours, rays, random numbers and Mathf.Max.
 using System;
 
 namespace UnityEngine
@@ -164,5 +164,10 @@ namespace UnityEngine
 		static System.Random draws = new System.Random ();
 		public static void InitState (int seed) => draws = new System.Random (seed);
 		public static int Range (int min, int max) => max <= min ? min : min + draws.Next (max - min);
+	}
+
+	public static class Mathf
+	{
+		public static float Max (float a, float b) => Math.Max (a, b);
 	}
 }

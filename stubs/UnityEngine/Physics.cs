@@ -78,8 +78,11 @@ namespace UnityEngine.AI
 		public Vector3 destination
 		{
 			get => target;
-			set { target = value; hasDestination = true; }
+			set { target = value; hasDestination = true; pathPending = true; }
 		}
+
+		/// <summary>True from a new destination until the agent's next frame computes its path.</summary>
+		public bool pathPending { get; private set; }
 
 		public float remainingDistance => hasDestination ? Vector3.Distance (transform.position, target) : 0f;
 
@@ -87,6 +90,7 @@ namespace UnityEngine.AI
 
 		internal override void Tick (float dt)
 		{
+			pathPending = false;
 			if (hasDestination && !stopped)
 				transform.position = Vector3.MoveTowards (transform.position, target, speed * dt);
 		}
