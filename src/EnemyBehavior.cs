@@ -95,8 +95,7 @@ public class EnemyBehavior : MonoBehaviour {
 				// frame.
 				agent.speed = speed*2;
 				
-				(GetComponent (scriptToEnable) as MonoBehaviour).enabled = true;
-				(GetComponent (thisScript) as MonoBehaviour).enabled = false;
+				EnableScriptsToAttack ();
 
 				anim.SetBool ("isAttack",true);
 			}

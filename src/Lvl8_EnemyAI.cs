@@ -71,8 +71,7 @@ public class Lvl8_EnemyAI : MonoBehaviour {
 			// fps is about 60 frames.
 			if (timeToWait <= 0) {
 				agent.speed = speed * 2;
-				(GetComponent (scriptToEnable) as MonoBehaviour).enabled = true;
-				(GetComponent (thisScript) as MonoBehaviour).enabled = false;
+				EnableScriptsToAttack ();
 				anim.SetBool("isAttack",true);
 			}
 
