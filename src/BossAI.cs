@@ -6,7 +6,7 @@ using UnityEngine.AI;
 public class BossAI : MonoBehaviour {
 	public float speed;
 	public float runSpeed;
-	GameObject[] patrolingPoinsts;
+	GameObject[] patrolPoints;
 	NavMeshAgent agent;
 	public string PointsTag;
 	public GameObject finalDestination;
@@ -21,10 +21,10 @@ public class BossAI : MonoBehaviour {
 	void Awake(){
 		anim1 = GetComponent<Animator> ();
 		// At least one object must carry PointsTag, or the index below is out of range.
-		patrolingPoinsts = GameObject.FindGameObjectsWithTag (PointsTag);
+		patrolPoints = GameObject.FindGameObjectsWithTag (PointsTag);
 		agent = transform.root.GetComponent<NavMeshAgent> ();
 		agent.speed = speed;
-		agent.destination = patrolingPoinsts [Random.Range (0, patrolingPoinsts.Length)].transform.position;
+		agent.destination = patrolPoints [Random.Range (0, patrolPoints.Length)].transform.position;
 		anim1.SetBool ("isWalk", true);
 	}
 

@@ -18,7 +18,7 @@ public class EnemyBehavior : MonoBehaviour {
 
 
 	public float speed;
-	GameObject[] patrolingPoinsts;
+	GameObject[] patrolPoints;
 	UnityEngine.AI.NavMeshAgent agent ;
 	public string PointsTag;
 	private GameObject lvlHandler;
@@ -55,13 +55,13 @@ public class EnemyBehavior : MonoBehaviour {
 			EnableScriptsToAttack ();
 		} else {
 			anim = animatorObj.GetComponent <Animator> ();
-			patrolingPoinsts = GameObject.FindGameObjectsWithTag (PointsTag);
+			patrolPoints = GameObject.FindGameObjectsWithTag (PointsTag);
 			agent = transform.root.GetComponent<UnityEngine.AI.NavMeshAgent>();
 			agent.speed = speed;
 
 			// Random.Range with ints excludes the max, so every patrol point can be chosen; an
 			// empty tag list throws.
-			agent.destination = patrolingPoinsts [Random.Range (0, patrolingPoinsts.Length)].transform.position;
+			agent.destination = patrolPoints [Random.Range (0, patrolPoints.Length)].transform.position;
 
 			if (enemy_Type == EnemyType.WalkingEnemy) {
 				anim.SetBool ("isWalk", true);
@@ -83,7 +83,7 @@ public class EnemyBehavior : MonoBehaviour {
 	void Update () {
 		// Picks a new patrol point when close, so patrolling never ends.
 		if (agent.remainingDistance < 2) {
-			agent.destination = patrolingPoinsts [Random.Range (0, patrolingPoinsts.Length)].transform.position;
+			agent.destination = patrolPoints [Random.Range (0, patrolPoints.Length)].transform.position;
 		}
 
 		if (Gun.isFired &&transform.root.tag == my_tag) {
@@ -111,9 +111,9 @@ public class EnemyBehavior : MonoBehaviour {
 			
 		
 			// Range 4..7 gives 5 a one-in-four chance to resume walking; otherwise it halts.
-			int something = Random.Range (4,8);
+			int randomValue = Random.Range (4,8);
 
-			if (something == 5) {
+			if (randomValue == 5) {
 				agent.speed = speed;
 
 				anim.SetBool ("isWalk", true);

@@ -29,8 +29,8 @@ public class EnemyGenerator_lvl7 : MonoBehaviour {
 		GameObject[] totalNumber = GameObject.FindGameObjectsWithTag ("Civilian");
 
 		// One in three calls reveals the target, once only.
-		int isAddTarget = Random.Range (4,7);
-		if ((isAddTarget == 5) && !(isTargetGenerated)) {
+		int randomValue = Random.Range (4,7);
+		if ((randomValue == 5) && !(isTargetGenerated)) {
 			target.SetActive (true);
 			// The dummy stays for a second so both overlap briefly.
 			Invoke ("DeleteDummyNow", 1);

@@ -8,7 +8,7 @@ public class EscapingAI : MonoBehaviour {
 
 
 	public float speed;
-	GameObject[] patrolingPoinsts;
+	GameObject[] patrolPoints;
 	UnityEngine.AI.NavMeshAgent agent ;
 	public string PointsTag;
 	Animation anim;
@@ -45,11 +45,11 @@ public class EscapingAI : MonoBehaviour {
 
 
 
-		patrolingPoinsts = GameObject.FindGameObjectsWithTag (PointsTag);
+		patrolPoints = GameObject.FindGameObjectsWithTag (PointsTag);
 		agent = transform.root.GetComponent<UnityEngine.AI.NavMeshAgent>();
 		agent.speed = speed;
 
-		agent.destination = patrolingPoinsts [Random.Range (0, patrolingPoinsts.Length)].transform.position;
+		agent.destination = patrolPoints [Random.Range (0, patrolPoints.Length)].transform.position;
 		// Grace period while the first path is computed and remainingDistance is not yet
 		// meaningful.
 		Invoke ("GameStarter",2);
@@ -60,7 +60,7 @@ public class EscapingAI : MonoBehaviour {
 
 		if (isGameStart &&agent.remainingDistance < 3) {
 			// A new destination is set, but the mission is already failed by the next lines.
-			agent.destination = patrolingPoinsts [Random.Range (0, patrolingPoinsts.Length)].transform.position;
+			agent.destination = patrolPoints [Random.Range (0, patrolPoints.Length)].transform.position;
 
 			scoreObj.isMissionFailed = true;
 			reasonText.text = msg;

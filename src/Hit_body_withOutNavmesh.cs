@@ -65,9 +65,9 @@ public class Hit_body_withOutNavmesh : AS_BulletHiter {
 
 
 	void setTo_NormalShader () {
-		Renderer[] allRendrers = transform.root.GetComponentsInChildren <Renderer> ();
-		for (int i = 0; i < allRendrers.Length; i++) {
-			allRendrers [i].material.shader = normalShader;
+		Renderer[] allRenderers = transform.root.GetComponentsInChildren <Renderer> ();
+		for (int i = 0; i < allRenderers.Length; i++) {
+			allRenderers [i].material.shader = normalShader;
 		}
 	}
 }

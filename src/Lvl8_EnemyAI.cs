@@ -11,7 +11,7 @@ public class Lvl8_EnemyAI : MonoBehaviour {
 	public string scriptToEnable;
 	public string thisScript;
 	public float speed;
-	GameObject[] patrolingPoinsts;
+	GameObject[] patrolPoints;
 	NavMeshAgent agent;
 	public string PointsTag;
 	GameObject lvlHandler;
@@ -37,10 +37,10 @@ public class Lvl8_EnemyAI : MonoBehaviour {
 		}
 		else{
 			anim = animatorObj.GetComponent<Animator>();
-			patrolingPoinsts = GameObject.FindGameObjectsWithTag (PointsTag);
+			patrolPoints = GameObject.FindGameObjectsWithTag (PointsTag);
 			agent = transform.root.GetComponent<NavMeshAgent>();
 			agent.speed = speed;
-			agent.destination = patrolingPoinsts [Random.Range (0, patrolingPoinsts.Length)].transform.position;
+			agent.destination = patrolPoints [Random.Range (0, patrolPoints.Length)].transform.position;
 			if (enemy_Type == EnemyType.WalkingEnemy) {
 				anim.SetBool ("isWalk", true);
 				print ("walk");
@@ -62,7 +62,7 @@ public class Lvl8_EnemyAI : MonoBehaviour {
 	{
 		// Picks a new random patrol point when within 2 units.
 		if (agent.remainingDistance < 2) {
-			agent.destination = patrolingPoinsts [Random.Range (0, patrolingPoinsts.Length)].transform.position;
+			agent.destination = patrolPoints [Random.Range (0, patrolPoints.Length)].transform.position;
 		}
 		if (Gun.isFired && transform.root.tag == my_tag) {
 

@@ -26,7 +26,7 @@ public class MaleEnemy_level2AI : MonoBehaviour
 		IdleEnemy , WalkingEnemy
 	}
 	public float timeToWait = 1.0f;
-	GameObject[] patrolingPoinsts;
+	GameObject[] patrolPoints;
 	NavMeshAgent agent;
 
 	public string PointsTag;
@@ -49,7 +49,7 @@ public class MaleEnemy_level2AI : MonoBehaviour
 
 	void Awake()
 	{
-		patrolingPoinsts = GameObject.FindGameObjectsWithTag (PointsTag);
+		patrolPoints = GameObject.FindGameObjectsWithTag (PointsTag);
 		// The agent is read from the root object, not from this one, so the root must carry a
 		// NavMeshAgent or Awake fails.
 		agent = transform.root.GetComponent<NavMeshAgent> ();
@@ -136,10 +136,10 @@ public class MaleEnemy_level2AI : MonoBehaviour
 	void MoveTowardWaypoint ()
 	{
 		if (target != null) {
-			Vector3 normalized = (target.transform.position - transform.position);
+			Vector3 direction = target.transform.position - transform.position;
 			// With moveSpeed 4 and a 0.02 second frame, the object moves 0.08 units toward target.
-			Vector3 animstep = normalized.normalized * moveSpeed * Time.deltaTime;
-			transform.position += animstep;
+			Vector3 step = direction.normalized * moveSpeed * Time.deltaTime;
+			transform.position += step;
 		}
 	}
 

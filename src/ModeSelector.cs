@@ -6,7 +6,7 @@ public class ModeSelector : MonoBehaviour {
     private int selectedLevelNo;
     private bool isScriptEnable = false;
     private GameObject lvlHandler;
-    GameObject HudPanell;
+    GameObject HudPanel;
     private timerScript timerScriptObj;
 
     // Use this for initialization
@@ -29,13 +29,13 @@ public class ModeSelector : MonoBehaviour {
     {
         lvlHandler = GameObject.Find("LevelHandler");
         timerScriptObj = lvlHandler.GetComponent<timerScript>();
-        HudPanell = lvlHandler.GetComponent<LevelHandler>().HudPanel;
+        HudPanel = lvlHandler.GetComponent<LevelHandler>().HudPanel;
         isScriptEnable = true;
         // Falls back to level 1 when no level has been saved.
         selectedLevelNo = PlayerPrefs.GetInt("SelectedLevel", 1);
         EnableAppropriateScript(selectedLevelNo);
-        float soungValue = PlayerPrefs.GetFloat("SoundValue", 1f);
-        AudioListener.volume = soungValue;
+        float soundValue = PlayerPrefs.GetFloat("SoundValue", 1f);
+        AudioListener.volume = soundValue;
 
     }
 

@@ -6,7 +6,7 @@ public class ModeSelector_Scene3 : MonoBehaviour {
 	private int selectedLevelNo = 0;  //Selected level is stored and get using Palayer pref
 	bool isScriptEnable = false;
 	GameObject lvlHandler;
-	GameObject HudPanell;
+	GameObject HudPanel;
 	public int mode1Integter;
 	public int mode2Integer;
 	public string mode1ClassName;
@@ -21,7 +21,7 @@ public class ModeSelector_Scene3 : MonoBehaviour {
 
 	void OnEnable(){
 		lvlHandler = GameObject.Find("LevelHandler");
-		HudPanell = lvlHandler.GetComponent <LevelHandler> ().HudPanel;
+		HudPanel = lvlHandler.GetComponent <LevelHandler> ().HudPanel;
 		timerScriptObj = lvlHandler.GetComponent<timerScript>();
 		isScriptEnable = true;
 		// Defaults to level 1 when no level has been saved.

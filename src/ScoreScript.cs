@@ -20,7 +20,7 @@ public class ScoreScript : MonoBehaviour {
     public bool isMissionComplete;
     GameObject playerObj;
     GameObject objFinder;
-    GameObject HudPanell;
+    GameObject HudPanel;
     GameObject MissionCompletePanel;
     GameObject FailedPanel;
     GameObject gunView;
@@ -62,7 +62,7 @@ public class ScoreScript : MonoBehaviour {
         // status check; the check first fires 5 seconds after Start.
         SpecificStatusChecker(loadedSceneNumber);
         objFinder = GameObject.Find("LevelHandler");
-        HudPanell = objFinder.GetComponent<LevelHandler>().HudPanel;
+        HudPanel = objFinder.GetComponent<LevelHandler>().HudPanel;
         MissionCompletePanel = objFinder.GetComponent<LevelHandler>().MissionCompletePanel;
         FailedPanel = objFinder.GetComponent<LevelHandler>().FailedPanel;
         playerObj = objFinder.GetComponent<LevelHandler>().player;
@@ -143,9 +143,9 @@ public class ScoreScript : MonoBehaviour {
     /// </summary>
     void GameStatusChecker()
     {
-        GameObject [] allEnemis=GameObject.FindGameObjectsWithTag(TargetTag);
+        GameObject [] allEnemies=GameObject.FindGameObjectsWithTag(TargetTag);
        
-        int totalEnemiesLeft=allEnemis.Length;
+        int totalEnemiesLeft=allEnemies.Length;
         
         print("Need to Kill" + needToKill);
         // A failure on the same tick as the kill total takes precedence, as it does over
@@ -198,7 +198,7 @@ public class ScoreScript : MonoBehaviour {
     void YouWin()
     {
         playerObj.GetComponent<FPSController>().Aim(new Vector2(0f, 0f));
-        HudPanell.SetActive(false);
+        HudPanel.SetActive(false);
         HidingGunMethod();
         UnlockNextLevel();
         Invoke("MissionCompletedMethod", 1f);
@@ -211,7 +211,7 @@ public class ScoreScript : MonoBehaviour {
     void YouFailed()
     {
         print("You Failed");
-        HudPanell.SetActive(false);
+        HudPanel.SetActive(false);
         HidingGunMethod();
         Invoke("FailedMthod", 1.9f);
         CancelInvoke("GameStatusChecker");
@@ -345,8 +345,8 @@ public class ScoreScript : MonoBehaviour {
     /// </summary>
     void GameStatusCheckerLvl2()
     {
-        GameObject[] allEnemis = GameObject.FindGameObjectsWithTag(TargetTag);
-        int totalEnemiesLeft = allEnemis.Length;
+        GameObject[] allEnemies = GameObject.FindGameObjectsWithTag(TargetTag);
+        int totalEnemiesLeft = allEnemies.Length;
 
 
         if (totalNumberOfKilled >= needToKill && policeCar.activeInHierarchy && !isMissionFailed)

@@ -9,7 +9,7 @@ public class ScriptEnabler : MonoBehaviour {
     int selectedLevelNo;
     bool isScriptEnable;
     GameObject lvlHandler;
-    GameObject HudPanell;
+    GameObject HudPanel;
     timerScript timerScriptObj;
     
 	void Start () {
@@ -23,7 +23,7 @@ public class ScriptEnabler : MonoBehaviour {
        
 
         lvlHandler = GameObject.Find("LevelHandler");
-        HudPanell = lvlHandler.GetComponent<LevelHandler>().HudPanel;
+        HudPanel = lvlHandler.GetComponent<LevelHandler>().HudPanel;
        
         timerScriptObj = lvlHandler.GetComponent<timerScript>();
         isScriptEnable = true;

@@ -22,7 +22,7 @@ public class Target_female_behavior : MonoBehaviour {
 
 
 	public float speed;
-	GameObject[] patrolingPoinsts;
+	GameObject[] patrolPoints;
 	UnityEngine.AI.NavMeshAgent agent ;
 	public string PointsTag;
 
@@ -69,13 +69,13 @@ public class Target_female_behavior : MonoBehaviour {
 				anim_ion = animatorObj.GetComponent <Animation> ();
 			}
 
-			patrolingPoinsts = GameObject.FindGameObjectsWithTag (PointsTag);
+			patrolPoints = GameObject.FindGameObjectsWithTag (PointsTag);
 			agent = transform.root.GetComponent<UnityEngine.AI.NavMeshAgent>();
 
 
 			agent.speed = speed;
 			// The int Range leaves the max out, so every patrol point can be chosen.
-			agent.destination = patrolingPoinsts [Random.Range (0, patrolingPoinsts.Length)].transform.position;
+			agent.destination = patrolPoints [Random.Range (0, patrolPoints.Length)].transform.position;
 
 			if (enemy_Type == EnemyType.WalkingEnemy) {
 				
@@ -131,9 +131,9 @@ public class Target_female_behavior : MonoBehaviour {
 
 
 			// Range 4..7 gives 5 a one-in-three chance of changing nothing.
-			int something = Random.Range (4,7);
+			int randomValue = Random.Range (4,7);
 
-			if (something == 5) {
+			if (randomValue == 5) {
 
 			} else {
 				agent.speed = speed;

@@ -7,7 +7,7 @@ using UnityEngine;
 public class WalkRandom : MonoBehaviour {
     public float speed;
     
-    GameObject[] patrolingPoinsts;
+    GameObject[] patrolPoints;
     
     UnityEngine.AI.NavMeshAgent agent;
     public string PointsTag;
@@ -35,13 +35,13 @@ public class WalkRandom : MonoBehaviour {
         else
         {
             anim = animatorObj.GetComponent<Animation>();
-            patrolingPoinsts = GameObject.FindGameObjectsWithTag(PointsTag);
+            patrolPoints = GameObject.FindGameObjectsWithTag(PointsTag);
             // The NavMeshAgent is taken from the root object, not from this one.
             agent = transform.root.GetComponent<UnityEngine.AI.NavMeshAgent>();
             agent.speed = speed;
             // Requires at least one object tagged PointsTag; none makes Random.Range(0, 0) return
             // 0 and the index throw.
-            agent.destination = patrolingPoinsts[Random.Range(0, patrolingPoinsts.Length)].transform.position;
+            agent.destination = patrolPoints[Random.Range(0, patrolPoints.Length)].transform.position;
             if (animalType == AnimalType.WalkingAnimal)
             {
                 anim.CrossFade(walkAnimationName);
@@ -63,7 +63,7 @@ public class WalkRandom : MonoBehaviour {
         // Under 3 units from the target, a new random point is chosen.
         if (agent.remainingDistance < 3f)
         {
-            agent.destination = patrolingPoinsts[Random.Range(0, patrolingPoinsts.Length)].transform.position;
+            agent.destination = patrolPoints[Random.Range(0, patrolPoints.Length)].transform.position;
         }
         // Once any shot is fired, Dino-rooted animals count down timeToWait and then switch to the
         // attack script.
