@@ -20,11 +20,11 @@ public class FoggyLungShotLevel : MonoBehaviour {
 
         // Color32 components run from 0 to 255 and become 0 to 1 floats, so this is about (0.64,
         // 0.15, 0.15).
-        n_Col = (Color)new Color32(163, 38, 38, 255);
+        n_Col = new Color32(163, 38, 38, 255);
         RenderSettings.ambientLight = n_Col;
         RenderSettings.fog = true;
         RenderSettings.skybox = allSkyBox[Random.Range(0, allSkyBox.Length)];
-        RenderSettings.fogColor = (Color)new Color32(1, 2, 2, 255);
+        RenderSettings.fogColor = new Color32(1, 2, 2, 255);
     }
 
 

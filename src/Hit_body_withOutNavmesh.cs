@@ -54,8 +54,7 @@ public class Hit_body_withOutNavmesh : AS_BulletHiter {
 		anim.SetTrigger ("death1");
 		float dist = Vector3.Distance (transform.position,my_player.transform.position);
 		// Truncated, so 12.9 m shows as "12m".
-		int sholdBe = (int)dist ;
-		distance.text = sholdBe.ToString () + "m";
+		distance.text = ((int)dist).ToString () + "m";
 		// Five seconds leaves time for the death animation.
 		Destroy (rootObj,5);
 

@@ -10,7 +10,6 @@ using UnityEngine.UI;
 /// </summary>
 public class ScoreScript : MonoBehaviour {
     //declaring obj reference 
-    //declaring obj reference  
     InterstitialAd interstitial;
 
     public int totalNumberOfKilled;

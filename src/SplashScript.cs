@@ -47,10 +47,8 @@ public class  SplashScript: MonoBehaviour
         while (!async.isDone)
         {
             // progress is 0 to 1, so 0.45 displays as 45.
-            float myDumy = async.progress * 100f;
-            int myVal=(int)myDumy;
-            percentageLabel.text = "" + myVal;
-            filler.fillAmount = (float)async.progress;
+            percentageLabel.text = "" + (int)(async.progress * 100f);
+            filler.fillAmount = async.progress;
             yield return 0;
         }
       
